@@ -5,104 +5,103 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 
-namespace UnityEngine.SceneManagement
+namespace UnityEngine.SceneManagement;
+
+public static class Engine
 {
-    public static class Engine
+    internal static readonly List<GameObject> objects = new List<GameObject>();
+    static readonly HashSet<MonoBehaviour> awoken = new HashSet<MonoBehaviour>();
+    static readonly HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
+    static readonly List<Routine> routines = new List<Routine>();
+    static int frameCount;
+
+    class Routine
     {
-        internal static readonly List<GameObject> objects = new List<GameObject>();
-        static readonly HashSet<MonoBehaviour> awoken = new HashSet<MonoBehaviour>();
-        static readonly HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
-        static readonly List<Routine> routines = new List<Routine>();
-        static int frameCount;
+        public IEnumerator steps;
+        public float wait;
+        public int frame;
+    }
 
-        class Routine
+    // Empties the scene, so that the next one starts anew.
+    public static void Clear()
+    {
+        objects.Clear();
+        awoken.Clear();
+        started.Clear();
+        routines.Clear();
+        Debug.paused = false;
+    }
+
+    // Awake, then Start, once for each new script, then Update, then the coroutines whose wait is over.
+    public static void Frame(float deltaTime)
+    {
+        if (Debug.paused)
         {
-            public IEnumerator steps;
-            public float wait;
-            public int frame;
+            return;
         }
-
-        // Empties the scene, so that the next one starts anew.
-        public static void Clear()
+        frameCount++;
+        Time.deltaTime = deltaTime;
+        List<MonoBehaviour> scripts = objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(s => s.enabled).ToList();
+        scripts.Where(awoken.Add).ToList().ForEach(s => Send(s, "Awake"));
+        scripts.Where(started.Add).ToList().ForEach(s => Send(s, "Start"));
+        scripts.ForEach(s => Send(s, "Update"));
+        foreach (Routine routine in routines.Where(r => r.frame < frameCount).ToList())
         {
-            objects.Clear();
-            awoken.Clear();
-            started.Clear();
-            routines.Clear();
-            Debug.paused = false;
-        }
-
-        // Awake, then Start, once for each new script, then Update, then the coroutines whose wait is over.
-        public static void Frame(float deltaTime)
-        {
-            if (Debug.paused)
+            routine.wait -= deltaTime;
+            if (routine.wait <= 0f && !Debug.paused)
             {
-                return;
-            }
-            frameCount++;
-            Time.deltaTime = deltaTime;
-            List<MonoBehaviour> scripts = objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(s => s.enabled).ToList();
-            scripts.Where(awoken.Add).ToList().ForEach(s => Send(s, "Awake"));
-            scripts.Where(started.Add).ToList().ForEach(s => Send(s, "Start"));
-            scripts.ForEach(s => Send(s, "Update"));
-            foreach (Routine routine in routines.Where(r => r.frame < frameCount).ToList())
-            {
-                routine.wait -= deltaTime;
-                if (routine.wait <= 0f && !Debug.paused)
-                {
-                    Step(routine);
-                }
+                Step(routine);
             }
         }
+    }
 
-        // Both colliders must be enabled; a trigger on either side makes it a trigger contact.
-        public static void Contact(GameObject a, GameObject b)
+    // Both colliders must be enabled; a trigger on either side makes it a trigger contact.
+    public static void Contact(GameObject a, GameObject b)
+    {
+        Collider colliderA = a.GetComponent<Collider>();
+        Collider colliderB = b.GetComponent<Collider>();
+        if (colliderA == null || colliderB == null || !colliderA.enabled || !colliderB.enabled)
         {
-            Collider colliderA = a.GetComponent<Collider>();
-            Collider colliderB = b.GetComponent<Collider>();
-            if (colliderA == null || colliderB == null || !colliderA.enabled || !colliderB.enabled)
-            {
-                return;
-            }
-            bool trigger = colliderA.isTrigger || colliderB.isTrigger;
-            Touch(a, trigger ? colliderB : new Collision(b));
-            Touch(b, trigger ? colliderA : new Collision(a));
+            return;
         }
+        bool trigger = colliderA.isTrigger || colliderB.isTrigger;
+        Touch(a, trigger ? colliderB : new Collision(b));
+        Touch(b, trigger ? colliderA : new Collision(a));
+    }
 
-        // Runs at once up to the first yield.
-        internal static void StartCoroutine(IEnumerator steps)
-        {
-            Routine routine = new Routine { steps = steps };
-            routines.Add(routine);
-            Step(routine);
-        }
+    // Runs at once up to the first yield.
+    internal static void StartCoroutine(IEnumerator steps)
+    {
+        Routine routine = new Routine { steps = steps };
+        routines.Add(routine);
+        Step(routine);
+    }
 
-        static void Step(Routine routine)
+    static void Step(Routine routine)
+    {
+        routine.frame = frameCount;
+        if (!routine.steps.MoveNext())
         {
-            routine.frame = frameCount;
-            if (!routine.steps.MoveNext())
-            {
-                routines.Remove(routine);
-                return;
-            }
-            routine.wait = routine.steps.Current is WaitForSeconds wait ? wait.seconds : 0f;
+            routines.Remove(routine);
+            return;
         }
+        routine.wait = routine.steps.Current is WaitForSeconds wait ? wait.seconds : 0f;
+    }
 
-        static void Touch(GameObject target, object other)
-        {
-            string message = other is Collider ? "OnTriggerEnter" : "OnCollisionEnter";
-            target.components.OfType<MonoBehaviour>().ToList().ForEach(s => Send(s, message, other));
-        }
+    static void Touch(GameObject target, object other)
+    {
+        string message = other is Collider ? "OnTriggerEnter" : "OnCollisionEnter";
+        target.components.OfType<MonoBehaviour>().ToList().ForEach(s => Send(s, message, other));
+    }
 
-        // Reaches private methods too.
-        static void Send(MonoBehaviour script, string message, params object[] args)
+    // Reaches private methods too.
+    static void Send(MonoBehaviour script, string message, params object[] args)
+    {
+        if (Debug.paused || !script.enabled || !script.gameObject.activeInHierarchy)
         {
-            if (Debug.paused || !script.enabled || !script.gameObject.activeInHierarchy)
-            {
-                return;
-            }
-            MethodInfo method = script.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            method?.Invoke(script, BindingFlags.DoNotWrapExceptions, null, args, null);
+            return;
         }
+        MethodInfo method = script.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+        method?.Invoke(script, BindingFlags.DoNotWrapExceptions, null, args, null);
     }
 }

@@ -1,59 +1,58 @@
 // Stand-in of the Unity engine, written from what the game's scripts call: values, time and the console.
 using System;
 
-namespace UnityEngine
+namespace UnityEngine;
+
+public struct Vector3
 {
-    public struct Vector3
+    public float x;
+    public float y;
+    public float z;
+
+    public Vector3(float x, float y, float z)
     {
-        public float x;
-        public float y;
-        public float z;
-
-        public Vector3(float x, float y, float z)
-        {
-            this.x = x;
-            this.y = y;
-            this.z = z;
-        }
-
-        public float magnitude => MathF.Sqrt(x * x + y * y + z * z);
-        public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
-        public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
-        public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
-        public override string ToString() => $"({x:0.##}, {y:0.##}, {z:0.##})";
+        this.x = x;
+        this.y = y;
+        this.z = z;
     }
 
-    public struct Quaternion
-    {
-        public static Quaternion identity => new Quaternion();
-    }
+    public float magnitude => MathF.Sqrt(x * x + y * y + z * z);
+    public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
+    public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
+    public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
+    public override string ToString() => $"({x:0.##}, {y:0.##}, {z:0.##})";
+}
 
-    public static class Mathf
-    {
-        // Halves go to the even number.
-        public static float Round(float f) => MathF.Round(f);
-    }
+public struct Quaternion
+{
+    public static Quaternion identity => new Quaternion();
+}
 
-    public static class Time
-    {
-        public static float deltaTime { get; internal set; }
-    }
+public static class Mathf
+{
+    // Halves go to the even number.
+    public static float Round(float f) => MathF.Round(f);
+}
 
-    public static class Debug
-    {
-        internal static bool paused;
-        public static void Log(object message) => Console.WriteLine(message);
-        // Pauses at once: the rest of this frame and later frames do nothing.
-        public static void Break() => paused = true;
-    }
+public static class Time
+{
+    public static float deltaTime { get; internal set; }
+}
 
-    public class WaitForSeconds
-    {
-        internal readonly float seconds;
+public static class Debug
+{
+    internal static bool paused;
+    public static void Log(object message) => Console.WriteLine(message);
+    // Pauses at once: the rest of this frame and later frames do nothing.
+    public static void Break() => paused = true;
+}
 
-        public WaitForSeconds(float seconds)
-        {
-            this.seconds = seconds;
-        }
+public class WaitForSeconds
+{
+    internal readonly float seconds;
+
+    public WaitForSeconds(float seconds)
+    {
+        this.seconds = seconds;
     }
 }
