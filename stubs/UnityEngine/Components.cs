@@ -1,7 +1,5 @@
-// Stand-in of the Unity engine, written from what the game's scripts call: physics, rendering and UI
-// components, which hold their state and do no simulation, rendering or layout.
-using System;
-
+// Stand-in of the Unity engine, written from what the game's scripts call: components that hold their
+// state, with no physics simulation, rendering or layout.
 namespace UnityEngine
 {
     public class Collider : Component
@@ -19,15 +17,14 @@ namespace UnityEngine
 
     public class Rigidbody : Component
     {
-        // A force acts for one physics step, the engine's default fixed time step.
-        const float physicsStep = 0.02f;
         public Vector3 velocity;
         public float mass = 1f;
 
-        public void AddForce(Vector3 force) => velocity = velocity + force * (physicsStep / mass);
+        // A force acts for one physics step, 0.02 s by the engine's default.
+        public void AddForce(Vector3 force) => velocity = velocity + force * (0.02f / mass);
 
-        // Pushes away from the centre, falling off linearly to nothing at the radius; upwardsModifier
-        // lowers the centre.
+        // Away from the centre, falling off linearly to nothing at the radius; upwardsModifier lowers
+        // the centre.
         public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier)
         {
             explosionPosition.y -= upwardsModifier;
@@ -40,15 +37,10 @@ namespace UnityEngine
         }
     }
 
-    public class Collision
+    public class Collision(GameObject other)
     {
-        internal Collision(GameObject other)
-        {
-            gameObject = other;
-        }
-
-        public GameObject gameObject { get; }
-        public Transform transform => gameObject.transform;
+        public GameObject gameObject => other;
+        public Transform transform => other.transform;
     }
 
     public class ScriptableObject : Object
@@ -59,8 +51,7 @@ namespace UnityEngine
     {
     }
 
-    [AttributeUsage(AttributeTargets.Field)]
-    public class SerializeField : Attribute
+    public class SerializeField : System.Attribute
     {
     }
 }

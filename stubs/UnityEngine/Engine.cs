@@ -1,5 +1,5 @@
-// Stand-in of the Unity engine's own loop, which the example and the tests call in its place: it holds
-// the scene, runs frames and reports the contacts that the engine's physics would find.
+// Stand-in of the Unity engine's own loop, which the example and the tests call in its place: it
+// holds the scene, runs frames and reports the contacts that the engine's physics would find.
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -9,10 +9,9 @@ namespace UnityEngine.SceneManagement;
 
 public static class Engine
 {
-    internal static readonly List<GameObject> objects = new List<GameObject>();
-    static readonly HashSet<MonoBehaviour> awoken = new HashSet<MonoBehaviour>();
-    static readonly HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
-    static readonly List<Routine> routines = new List<Routine>();
+    internal static readonly List<GameObject> objects = new();
+    static readonly HashSet<MonoBehaviour> started = new();
+    static readonly List<Routine> routines = new();
     static int frameCount;
 
     class Routine
@@ -22,11 +21,9 @@ public static class Engine
         public int frame;
     }
 
-    // Empties the scene, so that the next one starts anew.
     public static void Clear()
     {
         objects.Clear();
-        awoken.Clear();
         started.Clear();
         routines.Clear();
         Debug.paused = false;
@@ -42,8 +39,9 @@ public static class Engine
         frameCount++;
         Time.deltaTime = deltaTime;
         List<MonoBehaviour> scripts = objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(s => s.enabled).ToList();
-        scripts.Where(awoken.Add).ToList().ForEach(s => Send(s, "Awake"));
-        scripts.Where(started.Add).ToList().ForEach(s => Send(s, "Start"));
+        List<MonoBehaviour> fresh = scripts.Where(started.Add).ToList();
+        fresh.ForEach(s => Send(s, "Awake"));
+        fresh.ForEach(s => Send(s, "Start"));
         scripts.ForEach(s => Send(s, "Update"));
         foreach (Routine routine in routines.Where(r => r.frame < frameCount).ToList())
         {
@@ -83,7 +81,6 @@ public static class Engine
         if (!routine.steps.MoveNext())
         {
             routines.Remove(routine);
-            return;
         }
         routine.wait = routine.steps.Current is WaitForSeconds wait ? wait.seconds : 0f;
     }
@@ -97,11 +94,9 @@ public static class Engine
     // Reaches private methods too.
     static void Send(MonoBehaviour script, string message, params object[] args)
     {
-        if (Debug.paused || !script.enabled || !script.gameObject.activeInHierarchy)
+        if (!Debug.paused && script.enabled && script.gameObject.activeInHierarchy)
         {
-            return;
+            script.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(script, BindingFlags.DoNotWrapExceptions, null, args, null);
         }
-        MethodInfo method = script.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-        method?.Invoke(script, BindingFlags.DoNotWrapExceptions, null, args, null);
     }
 }

@@ -29,7 +29,7 @@ public class Object
 public class GameObject : Object
 {
     public string tag = "Untagged";
-    internal readonly List<Component> components = new List<Component>();
+    internal readonly List<Component> components = new();
 
     public GameObject(string name)
     {
@@ -43,10 +43,7 @@ public class GameObject : Object
     public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
     // Skips objects that are inactive in the hierarchy.
-    public static GameObject Find(string name)
-    {
-        return Engine.objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
-    }
+    public static GameObject Find(string name) => Engine.objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
 
     public void SetActive(bool value) => activeSelf = value;
     public bool CompareTag(string tag) => this.tag == tag;
@@ -88,10 +85,7 @@ public class Transform : Component
     public Transform parent;
 
     // A direct child by name, inactive ones too.
-    public Transform Find(string name)
-    {
-        return Engine.objects.FirstOrDefault(o => o.transform.parent == this && o.name == name)?.transform;
-    }
+    public Transform Find(string name) => Engine.objects.FirstOrDefault(o => o.transform.parent == this && o.name == name)?.transform;
 }
 
 public class MonoBehaviour : Component

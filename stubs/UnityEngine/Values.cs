@@ -3,19 +3,11 @@ using System;
 
 namespace UnityEngine;
 
-public struct Vector3
+public struct Vector3(float x, float y, float z)
 {
-    public float x;
-    public float y;
-    public float z;
-
-    public Vector3(float x, float y, float z)
-    {
-        this.x = x;
-        this.y = y;
-        this.z = z;
-    }
-
+    public float x = x;
+    public float y = y;
+    public float z = z;
     public float magnitude => MathF.Sqrt(x * x + y * y + z * z);
     public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
     public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
@@ -25,7 +17,7 @@ public struct Vector3
 
 public struct Quaternion
 {
-    public static Quaternion identity => new Quaternion();
+    public static Quaternion identity => default;
 }
 
 public static class Mathf
@@ -47,12 +39,7 @@ public static class Debug
     public static void Break() => paused = true;
 }
 
-public class WaitForSeconds
+public class WaitForSeconds(float seconds)
 {
-    internal readonly float seconds;
-
-    public WaitForSeconds(float seconds)
-    {
-        this.seconds = seconds;
-    }
+    internal readonly float seconds = seconds;
 }
