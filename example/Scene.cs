@@ -3,10 +3,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
-/// <summary>
-/// Builds in code the scene that a scene file would hold, with the objects that the scripts look up
-/// by name, and runs its frames.
-/// </summary>
+// The scene that a scene file would hold, built in code with the names that the scripts look up.
 public class Scene
 {
     public GameObject player;
@@ -24,55 +21,58 @@ public class Scene
     public GameObject wallZone;
     public Rigidbody wallBody;
 
-    public static Scene Build()
+    Scene()
     {
-        Engine.Clear();
-        Scene scene = new Scene();
-        scene.player = Solid("Player");
-        scene.player.tag = "Player";
-        scene.player.AddComponent<Rigidbody>();
+        player = Solid("Player");
+        player.tag = "Player";
+        player.AddComponent<Rigidbody>();
 
         GameObject label = Make("ScoreText");
-        scene.scoreLabel = label.AddComponent<Text>();
+        scoreLabel = label.AddComponent<Text>();
         label.AddComponent<Score>();
 
-        scene.quiz = Solid("QuizZone", true).AddComponent<Quiz>();
-        scene.quizPanel = Make("Quiz", Make("QuizCanvas"));
-        scene.quizPanel.SetActive(false);
-        GameObject background = Make("TextBackGround", scene.quizPanel);
-        scene.nextButton = Make("NextButton", background);
-        scene.quizText = Make("QuizText", background).AddComponent<Text>();
-        GameObject manager = Make("QuizManager", scene.quizPanel);
-        for (int i = 0; i < scene.quizGroups.Length; i++)
+        quiz = Solid("QuizZone", true).AddComponent<Quiz>();
+        quizPanel = Make("Quiz", Make("QuizCanvas"));
+        quizPanel.SetActive(false);
+        GameObject background = Make("TextBackGround", quizPanel);
+        nextButton = Make("NextButton", background);
+        quizText = Make("QuizText", background).AddComponent<Text>();
+        GameObject manager = Make("QuizManager", quizPanel);
+        for (int i = 0; i < quizGroups.Length; i++)
         {
-            scene.quizGroups[i] = Make($"Quiz{i + 1}", manager);
-            scene.quizGroups[i].SetActive(false);
+            quizGroups[i] = Make($"Quiz{i + 1}", manager);
+            quizGroups[i].SetActive(false);
         }
 
         GameObject destination = Make("Destination");
         destination.transform.position = new Vector3(100f, 0f, 0f);
-        scene.portal = Solid("Portal");
-        scene.portal.AddComponent<Portal>().destination = destination.transform;
+        portal = Solid("Portal");
+        portal.AddComponent<Portal>().destination = destination.transform;
 
-        scene.hidden = Solid("HiddenObject", true);
-        scene.hidden.AddComponent<MeshRenderer>();
-        scene.hidden.AddComponent<ShowObjs>();
+        hidden = Solid("HiddenObject", true);
+        hidden.AddComponent<MeshRenderer>();
+        hidden.AddComponent<ShowObjs>();
 
-        scene.wall = Solid("Wall");
-        scene.wall.AddComponent<Wall>();
+        wall = Solid("Wall");
+        wall.AddComponent<Wall>();
 
         // The prefab is an asset, not in play: it stays inactive, and only its copies run.
         GameObject thorn = Solid("Thorn", true);
         thorn.AddComponent<Thorn>();
         thorn.SetActive(false);
-        scene.realPlane = Plane("ThornPlane", thorn, true);
-        scene.fakePlane = Plane("FakeThornPlane", thorn, false);
+        realPlane = Plane("ThornPlane", thorn, true);
+        fakePlane = Plane("FakeThornPlane", thorn, false);
 
         GameObject movingWall = Make("MovingWall");
-        scene.wallBody = movingWall.AddComponent<Rigidbody>();
-        scene.wallZone = Solid("WallTriggerZone", true, movingWall);
-        scene.wallZone.AddComponent<WallTrigger>();
-        return scene;
+        wallBody = movingWall.AddComponent<Rigidbody>();
+        wallZone = Solid("WallTriggerZone", true, movingWall);
+        wallZone.AddComponent<WallTrigger>();
+    }
+
+    public static Scene Build()
+    {
+        Engine.Clear();
+        return new Scene();
     }
 
     public static void Run(int frames, float deltaTime = 0.1f)
