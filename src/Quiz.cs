@@ -143,7 +143,7 @@ public class Quiz : MonoBehaviour
 
     private void OnTriggerEnter(Collider other)
     {
-        if (other.gameObject.CompareTag("Player"))
+        if (other.gameObject.CompareTag("Player") && !quiz.activeSelf)
         {
             quiz.SetActive(true);
             // Looked up after the panel is activated, since GameObject.Find skips inactive

@@ -50,6 +50,7 @@ public class GameTests
         Scene.Run(3);
         Assert.Equal("아래", scene.quizText.text);
         Assert.False(scene.quizGroups[0].activeSelf);
+        Engine.Contact(scene.player, scene.quiz.gameObject);
         Scene.Run(40);
         Assert.EndsWith("뽑으시오.", scene.quizText.text);
         Assert.True(scene.quizGroups[0].activeSelf);
