@@ -25,12 +25,12 @@ public class Quiz : MonoBehaviour
         // GameObject.Find only finds active objects, so QuizCanvas must be active. transform.Find
         // also reaches inactive children like Quiz.
         quiz = GameObject.Find("QuizCanvas").transform.Find("Quiz").gameObject;
-        nextButton = quiz.transform.Find("TextBackGround").transform.Find("NextButton").gameObject;
+        nextButton = quiz.transform.Find("TextBackGround").Find("NextButton").gameObject;
         // Groups Quiz1..Quiz8 under QuizManager; group i belongs to quizString[i].
         quizManager = new GameObject[8];
         for (int i = 0; i < quizManager.Length; i++)
         {
-            quizManager[i] = quiz.transform.Find("QuizManager").gameObject.transform.Find($"Quiz{i+1}").gameObject;
+            quizManager[i] = quiz.transform.Find("QuizManager").Find($"Quiz{i+1}").gameObject;
         }
 
         quizString = new string[8];
